@@ -63,10 +63,10 @@ namespace Generic_Class_Browser
 
         private string ExtractClassName(string classSourceCode)
         {
-            // Takes the token after the first space, so "class A{" yields "A{"; generics and base
-            // lists stay attached.
-            string[] data = classSourceCode.Split(' ');
-            return data[1].Trim(new char[] { '\n', '\r' });
+            // Takes the token after "class ", up to white space or "{"; generics and base lists
+            // stay attached.
+            string[] data = classSourceCode.Split(' ', '\t', '\r', '\n', '{');
+            return data[1];
         }
     }
 }

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Generic_Class_Browser
+{
+    /// <summary>
+    /// A language the browser parses, with the file patterns that its open dialog offers.
+    /// </summary>
+    abstract class SourceLanguage
+    {
+        private string languageName;
+        private string[] fileExtensionPatterns;
+
+        public SourceLanguage(string languageName, params string[] fileExtensionPatterns)
+        {
+            this.languageName = languageName;
+            this.fileExtensionPatterns = fileExtensionPatterns;
+        }
+
+        public string GetFileFilter()
+        {
+            string patterns = string.Join(";", this.fileExtensionPatterns);
+            return this.languageName + " (" + patterns + ")|" + patterns;
+        }
+
+        public abstract Dictionary<string, Class> GetClasses(string sourceCode);
+
+        public abstract Dictionary<string, Method> GetMethods(string sourceCode);
+    }
+}
