@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Generic_Class_Browser
 {
@@ -58,13 +59,32 @@ namespace Generic_Class_Browser
         public override Dictionary<string, Method> GetMethods(string sourceCode)
         {
             Dictionary<string, Method> methods = new Dictionary<string, Method>();
+            // A member runs from the end of the one before it to its closing brace.
+            int memberStart = sourceCode.IndexOf('{') + 1;
+            int skope = 1;
+            for (int i = memberStart; i < sourceCode.Length && skope > 0; i++)
+            {
+                if (sourceCode[i] == '{')
+                    skope++;
+                if (sourceCode[i] == ';' && skope == 1)
+                    memberStart = i + 1;
+                if (sourceCode[i] == '}' && --skope == 1)
+                {
+                    // Drops comments and attributes before the name.
+                    string header = sourceCode.Substring(memberStart, sourceCode.IndexOf('{', memberStart) - memberStart);
+                    header = Regex.Replace(header, @"//.*|^(\s*\[[^\]]*\])+", "", RegexOptions.Multiline);
+                    Match name = Regex.Match(header, @"[^\s(]+\([^)]*\)");
+                    if (name.Success)
+                        methods.Add(name.Value, new Method(name.Value, sourceCode.Substring(memberStart, i + 1 - memberStart).Trim(), this));
+                    memberStart = i + 1;
+                }
+            }
             return methods;
         }
 
         private string ExtractClassName(string classSourceCode)
         {
-            // Takes the token after "class ", up to white space or "{"; generics and base lists
-            // stay attached.
+            // The name stops at white space or "{"; generics and base lists stay attached.
             string[] data = classSourceCode.Split(' ', '\t', '\r', '\n', '{');
             return data[1];
         }

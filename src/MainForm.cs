@@ -1,47 +1,37 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Generic_Class_Browser
 {
     /// <summary>
-    /// The main window: opens source files and browses their classes, or finds a class.
+    /// The main window: opens source files, browses their classes and methods, finds a class.
     /// </summary>
     class MainForm : Form
     {
         private SourceLanguage language = new CSharp("C#", "*.cs");
-        internal ListBox filesList = new ListBox();
-        internal ListBox classesList = new ListBox();
-        internal TextBox codeBox = new TextBox();
+        private Dictionary<string, Method> methods;
+        internal ListBox filesList = new ListBox { Dock = DockStyle.Left };
+        internal ListBox classesList = new ListBox { Dock = DockStyle.Left };
+        internal ListBox methodsList = new ListBox { Dock = DockStyle.Left };
+        internal TextBox codeBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new Font(FontFamily.GenericMonospace, 9) };
         internal TextBox findBox = new TextBox();
-        internal Button findButton = new Button();
+        internal Button findButton = new Button { Text = "Find" };
 
         public MainForm()
         {
-            this.Text = "Generic Class Browser";
             this.Size = new Size(900, 600);
-            Button openButton = new Button();
-            openButton.Text = "Open";
+            Button openButton = new Button { Text = "Open" };
             openButton.Click += this.OpenButtonClick;
-            this.findButton.Text = "Find";
             this.findButton.Click += this.FindButtonClick;
-            FlowLayoutPanel toolBar = new FlowLayoutPanel();
-            toolBar.Dock = DockStyle.Top;
-            toolBar.AutoSize = true;
-            toolBar.Controls.AddRange(new Control[] { openButton, this.findBox, this.findButton });
-            this.filesList.Dock = DockStyle.Left;
-            this.classesList.Dock = DockStyle.Left;
+            FlowLayoutPanel toolBar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, Controls = { openButton, this.findBox, this.findButton } };
             this.filesList.SelectedIndexChanged += this.FileChosen;
             this.classesList.SelectedIndexChanged += this.ClassChosen;
-            this.codeBox.Dock = DockStyle.Fill;
-            this.codeBox.Multiline = true;
-            this.codeBox.ReadOnly = true;
-            this.codeBox.ScrollBars = ScrollBars.Both;
-            this.codeBox.WordWrap = false;
-            this.codeBox.Font = new Font(FontFamily.GenericMonospace, 9);
-            // Docking runs from the last control to the first, so the code box fills what is left.
-            this.Controls.AddRange(new Control[] { this.codeBox, this.classesList, this.filesList, toolBar });
+            this.methodsList.SelectedIndexChanged += this.MethodChosen;
+            this.Controls.AddRange(new Control[] { this.codeBox, this.methodsList, this.classesList, this.filesList, toolBar });
         }
 
         private void OpenButtonClick(object sender, EventArgs e)
@@ -63,6 +53,7 @@ namespace Generic_Class_Browser
         {
             SourceFile file = (SourceFile)this.filesList.SelectedItem;
             this.classesList.Items.Clear();
+            this.methodsList.Items.Clear();
             if (file == null)
                 return;
             this.classesList.Items.AddRange(file.GetClassNames());
@@ -71,10 +62,20 @@ namespace Generic_Class_Browser
 
         private void ClassChosen(object sender, EventArgs e)
         {
+            this.methodsList.Items.Clear();
             if (this.classesList.SelectedItem == null)
                 return;
             SourceFile file = (SourceFile)this.filesList.SelectedItem;
-            this.codeBox.Text = file.GetClassCode((string)this.classesList.SelectedItem);
+            string classSourceCode = file.GetClassCode((string)this.classesList.SelectedItem);
+            this.codeBox.Text = classSourceCode;
+            this.methods = this.language.GetMethods(classSourceCode);
+            this.methodsList.Items.AddRange(this.methods.Keys.ToArray());
+        }
+
+        private void MethodChosen(object sender, EventArgs e)
+        {
+            if (this.methodsList.SelectedItem != null)
+                this.codeBox.Text = this.methods[(string)this.methodsList.SelectedItem].ToString();
         }
 
         private void FindButtonClick(object sender, EventArgs e)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Generic_Class_Browser
 {
     /// <summary>
-    /// A language the browser parses, with the file patterns that its open dialog offers.
+    /// A language the browser parses, with the file patterns of its open dialog.
     /// </summary>
     abstract class SourceLanguage
     {
@@ -18,8 +18,7 @@ namespace Generic_Class_Browser
 
         public string GetFileFilter()
         {
-            string patterns = string.Join(";", this.fileExtensionPatterns);
-            return this.languageName + " (" + patterns + ")|" + patterns;
+            return this.languageName + "|" + string.Join(";", this.fileExtensionPatterns);
         }
 
         public abstract Dictionary<string, Class> GetClasses(string sourceCode);

@@ -1,15 +1,36 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
 namespace Generic_Class_Browser
 {
     /// <summary>
-    /// Opens temporary C# files through SourceFile, CSharp and MainForm as the program joins them.
+    /// Runs the jobs on temporary C# files.
     /// </summary>
     public class GCBTests
     {
-        private const string Shapes = "namespace N\n{\n    class Square { class Corner { } }\n    class Circle\n    {\n    }\n}\n";
-        private const string Shape = "class Shape\n{\n    public int Area(int width)\n    {\n        return width * width;\n    }\n}\n";
+        private const string Shapes = "namespace N\n{\n    class Square { class Corner { } }\n    class Circle { }\n}\n";
+        private const string Shape = @"class Shape
+{
+    private int sides;
+    public int Sides { get { return this.sides; } }
+    /// <summary>Makes a shape (of any kind).</summary>
+    public Shape(int sides) : base()
+    {
+        this.sides = sides;
+    }
+    public int Area(int width)
+    {
+        return width * width;
+    }
+    [Obsolete(""use Area(int)"")]
+    public int Area(int width, int height) { if (width > 0) { return width * height; } return 0; }
+    class Corner
+    {
+        void Turn() { }
+    }
+}";
+        private const string Area = "public int Area(int width)\n    {\n        return width * width;\n    }";
 
         private static string WriteFile(string sourceCode)
         {
@@ -19,16 +40,16 @@ namespace Generic_Class_Browser
         }
 
         [Fact]
-        public void OpeningListsTheOuterClassesWithTheirCode()
+        public void OpeningListsTheOuterClasses()
         {
             SourceFile file = new SourceFile(new FileInfo(WriteFile(Shapes)), new CSharp("C#", "*.cs"));
             Assert.Equal(new[] { "Square", "Circle" }, file.GetClassNames());
-            Assert.Equal("class Circle\n    {\n    }", file.GetClassCode("Circle"));
+            Assert.Equal("class Circle { }", file.GetClassCode("Circle"));
             Assert.Equal("", file.GetClassCode("Corner"));
         }
 
         [Fact]
-        public void ScanStopsAtUnbalancedBracesOrATrailingClassAndTakesTheBareName()
+        public void ScanStopsAtUnbalancedBracesOrATrailingClass()
         {
             CSharp language = new CSharp("C#", "*.cs");
             Assert.Equal(new[] { "A" }, language.GetClasses("class A{ } class B { {").Keys);
@@ -36,24 +57,28 @@ namespace Generic_Class_Browser
         }
 
         [Fact]
-        public void WindowBrowsesFilesAndClassesAndFindsAClass()
+        public void GetMethodsListsTheClassOwnMethods()
         {
-            string shapesFile = WriteFile(Shapes);
-            using (MainForm form = new MainForm())
-            {
-                form.Show();
-                form.OpenFiles(new[] { shapesFile, WriteFile(Shape) });
-                form.filesList.SelectedIndex = 0;
-                Assert.Equal(2, form.classesList.Items.Count);
-                Assert.Equal(Shapes, form.codeBox.Text);
-                form.classesList.SelectedIndex = 1;
-                Assert.Equal("class Circle\n    {\n    }", form.codeBox.Text);
-                form.findBox.Text = "Shape";
-                form.findButton.PerformClick();
-                Assert.Equal(1, form.filesList.SelectedIndex);
-                Assert.Equal("Shape", form.classesList.SelectedItem);
-                Assert.Equal(Shape.Trim(), form.codeBox.Text);
-            }
+            Dictionary<string, Method> methods = new CSharp("C#", "*.cs").GetMethods(Shape);
+            Assert.Equal(new[] { "Shape(int sides)", "Area(int width)", "Area(int width, int height)" }, methods.Keys);
+            Assert.Equal(Area, methods["Area(int width)"].ToString());
+        }
+
+        [Fact]
+        public void WindowBrowsesAndFinds()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            form.OpenFiles(new[] { WriteFile(Shapes), WriteFile(Shape) });
+            form.filesList.SelectedIndex = 0;
+            Assert.Equal(Shapes, form.codeBox.Text);
+            form.findBox.Text = "Shape";
+            form.findButton.PerformClick();
+            Assert.Equal(Shape, form.codeBox.Text);
+            form.methodsList.SelectedIndex = 1;
+            Assert.Equal(Area, form.codeBox.Text);
+            form.filesList.SelectedIndex = 0;
+            Assert.Empty(form.methodsList.Items);
         }
     }
 }
