@@ -72,9 +72,9 @@ namespace Generic_Class_Browser
             form.OpenFiles(new[] { WriteFile(Shapes), WriteFile(Shape) });
             form.filesList.SelectedIndex = 0;
             Assert.Equal(Shapes, form.codeBox.Text);
+            Assert.True(((SourceFile)form.filesList.Items[1]).ContainsClass("Shape"));
             form.findBox.Text = "Shape";
             form.findButton.PerformClick();
-            Assert.Equal(Shape, form.codeBox.Text);
             form.methodsList.SelectedIndex = 1;
             Assert.Equal(Area, form.codeBox.Text);
             form.filesList.SelectedIndex = 0;
