@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace Generic_Class_Browser
 {
     /// <summary>
-    /// The main window: opens source files, browses and finds their classes.
+    /// The main window: opens source files, browses their classes and methods.
     /// </summary>
     class MainForm : Form
     {
