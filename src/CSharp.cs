@@ -19,8 +19,11 @@ namespace Generic_Class_Browser
             int endPos = sourceCode.Length;
             // Each search resumes after the previous closing brace, so a nested class is never
             // listed by itself.
-            for (startPos = sourceCode.IndexOf("class "); startPos != -1; startPos = sourceCode.IndexOf("class ", endPos))
+            // Skips a "class " behind a comment or string mark.
+            Regex declaration = new Regex(@"(?<![^\w\s{};\]][\w \t]*)\bclass ");
+            for (Match match = declaration.Match(sourceCode); match.Success; match = declaration.Match(sourceCode, endPos))
             {
+                startPos = match.Index;
                 //Extracting the class's source code
                 int classBodyStart = sourceCode.IndexOf('{', startPos) + 1;
                 // IndexOf returned -1, so a trailing "class " with no brace ends the scan.
@@ -51,7 +54,7 @@ namespace Generic_Class_Browser
                 //Extracting name from class's source code
                 string name = ExtractClassName(classSourceCode);
                 Class newClass = new Class(name, classSourceCode, this);
-                classes.Add(name, newClass);
+                classes[name] = newClass;
             }
             return classes;
         }
@@ -75,7 +78,7 @@ namespace Generic_Class_Browser
                     header = Regex.Replace(header, @"//.*|^(\s*\[[^\]]*\])+", "", RegexOptions.Multiline);
                     Match name = Regex.Match(header, @"[^\s(]+\([^)]*\)");
                     if (name.Success)
-                        methods.Add(name.Value, new Method(name.Value, sourceCode.Substring(memberStart, i + 1 - memberStart).Trim(), this));
+                        methods[name.Value] = new Method(name.Value, sourceCode.Substring(memberStart, i + 1 - memberStart).Trim(), this);
                     memberStart = i + 1;
                 }
             }

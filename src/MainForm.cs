@@ -17,7 +17,7 @@ namespace Generic_Class_Browser
         internal ListBox filesList = new ListBox { Dock = DockStyle.Left };
         internal ListBox classesList = new ListBox { Dock = DockStyle.Left };
         internal ListBox methodsList = new ListBox { Dock = DockStyle.Left };
-        internal TextBox codeBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new Font(FontFamily.GenericMonospace, 9) };
+        internal TextBox codeBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
         internal TextBox findBox = new TextBox();
         internal Button findButton = new Button { Text = "Find" };
 

@@ -16,8 +16,6 @@ namespace Generic_Class_Browser
         {
             this.sourceFile = sourceFile;
             this.sourceFormat = sourceFormat;
-            // Throws here if two classes share a name, because GetClasses adds each name with
-            // Dictionary.Add.
             this.classes = sourceFormat.GetClasses(this.GetSourceCode());
         }
 
@@ -28,10 +26,8 @@ namespace Generic_Class_Browser
 
         public string GetSourceCode()
         {
-            // The reader is never disposed, so the file handle stays open until the reader is
-            // finalized.
-            StreamReader sr = this.sourceFile.OpenText();
-            return sr.ReadToEnd();
+            using (StreamReader sr = this.sourceFile.OpenText())
+                return sr.ReadToEnd();
         }
 
         public string[] GetClassNames()

@@ -9,7 +9,7 @@ namespace Generic_Class_Browser
     /// </summary>
     public class GCBTests
     {
-        private const string Shapes = "namespace N\n{\n    class Square { class Corner { } }\n    class Circle { }\n}\n";
+        private const string Shapes = "namespace N\n{\n    // class A\n    class Square { class Corner { } }\n    class Circle { } class Circle { }\n}\n";
         private const string Shape = @"class Shape
 {
     private int sides;
@@ -19,6 +19,7 @@ namespace Generic_Class_Browser
     {
         this.sides = sides;
     }
+    int Area(int width) { }
     public int Area(int width)
     {
         return width * width;
@@ -42,10 +43,12 @@ namespace Generic_Class_Browser
         [Fact]
         public void OpeningListsTheOuterClasses()
         {
-            SourceFile file = new SourceFile(new FileInfo(WriteFile(Shapes)), new CSharp("C#", "*.cs"));
+            FileInfo sourceFile = new FileInfo(WriteFile(Shapes));
+            SourceFile file = new SourceFile(sourceFile, new CSharp("C#", "*.cs"));
             Assert.Equal(new[] { "Square", "Circle" }, file.GetClassNames());
             Assert.Equal("class Circle { }", file.GetClassCode("Circle"));
             Assert.Equal("", file.GetClassCode("Corner"));
+            sourceFile.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]
