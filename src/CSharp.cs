@@ -31,22 +31,22 @@ namespace Generic_Class_Browser
                     break;
                 // Starts at 1 for the opening brace already passed; braces in strings or comments
                 // count too.
-                int skope = 1;
+                int scope = 1;
                 for (int i = classBodyStart; i < sourceCode.Length; i++)
                 {
                     char currentChar = sourceCode[i];
                     if (currentChar == '{')
-                        skope++;
+                        scope++;
                     if (currentChar == '}')
-                        skope--;
-                    if (skope == 0)
+                        scope--;
+                    if (scope == 0)
                     {
                         endPos = i + 1;
                         break;
                     }
                 }
                 // Unbalanced braces stop the scan and keep only the classes found so far.
-                if (skope > 0)
+                if (scope > 0)
                     break;
                 // For "class A { }" at position 0, endPos is 11 and the length is 11.
                 int length = endPos - startPos;
@@ -64,14 +64,14 @@ namespace Generic_Class_Browser
             Dictionary<string, Method> methods = new Dictionary<string, Method>();
             // A member runs from the end of the one before it to its closing brace.
             int memberStart = sourceCode.IndexOf('{') + 1;
-            int skope = 1;
-            for (int i = memberStart; i < sourceCode.Length && skope > 0; i++)
+            int scope = 1;
+            for (int i = memberStart; i < sourceCode.Length && scope > 0; i++)
             {
                 if (sourceCode[i] == '{')
-                    skope++;
-                if (sourceCode[i] == ';' && skope == 1)
+                    scope++;
+                if (sourceCode[i] == ';' && scope == 1)
                     memberStart = i + 1;
-                if (sourceCode[i] == '}' && --skope == 1)
+                if (sourceCode[i] == '}' && --scope == 1)
                 {
                     // Drops comments and attributes before the name.
                     string header = sourceCode.Substring(memberStart, sourceCode.IndexOf('{', memberStart) - memberStart);
