@@ -88,8 +88,8 @@ namespace Generic_Class_Browser
         private string ExtractClassName(string classSourceCode)
         {
             // The name stops at white space or "{"; generics and base lists stay attached.
-            string[] data = classSourceCode.Split(' ', '\t', '\r', '\n', '{');
-            return data[1];
+            string[] words = classSourceCode.Split(' ', '\t', '\r', '\n', '{');
+            return words[1];
         }
     }
 }
